@@ -148,14 +148,15 @@ internal sealed class _SmallBasicProgram
     path = Program.Directory;
     readfile_itemdata = File.ReadContents(path + @"\ itemdata.txt");
     i = 1;
+    line1 = 0;
     // Line 1 of each data file holds the record count, and record i is on line i + 1. saveitemdata
     // and savesalesdata write this same layout.
-    while (i <= File.ReadLine(path + @"\itemdata.txt", 1))
+    while (i <= File.ReadLine(path + @"\itemData.txt", 1))
     {
       line1 = i;
       // Each line is stored as a whole Small Basic array value, so the fields are read back by
       // key, such as itemCode or stockQty.
-      a = Primitive.SetArrayValue(File.ReadLine(path + @"\itemdata.txt", i + 1), a, i);
+      a = Primitive.SetArrayValue(File.ReadLine(path + @"\itemData.txt", i + 1), a, i);
       i = i + 1;
     }
   }
@@ -165,10 +166,11 @@ internal sealed class _SmallBasicProgram
     path = Program.Directory;
     readfile_salesdata = File.ReadContents(path + @"\salesdata.txt");
     i = 1;
-    while (i <= File.ReadLine(path + @"\salesdata.txt", 1))
+    line2 = 0;
+    while (i <= File.ReadLine(path + @"\salesData.txt", 1))
     {
       line2 = i;
-      b = Primitive.SetArrayValue(File.ReadLine(path + @"\salesdata.txt", i + 1), b, i);
+      b = Primitive.SetArrayValue(File.ReadLine(path + @"\salesData.txt", i + 1), b, i);
       i = i + 1;
     }
   }
@@ -869,9 +871,9 @@ internal sealed class _SmallBasicProgram
               x = Math.GetRandomNumber(line1);
             }
             TextWindow.WriteLine(a[x]["itemName"] + "(" + a[x]["itemCode"] + ") because that item is a low sales product.");
-            // error is set after the first pairing is printed. It is compared with "True", so this
-            // assignment does not match that test.
-            error = "true";
+            // error is set after the first pairing is printed, so each high-demand item gets one
+            // pairing.
+            error = "True";
           }
           x = x + 1;
         }
