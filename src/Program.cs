@@ -32,6 +32,7 @@ internal sealed class _SmallBasicProgram
   private static Primitive convertmonth;
   private static Primitive convertday;
   private static Primitive error;
+  private static Primitive lowitems;
   private static Primitive average;
   private static Primitive delete;
 
@@ -402,23 +403,23 @@ internal sealed class _SmallBasicProgram
       TextWindow.WriteLine(" Please enter Sales Dates(Use format DD/MM/YY) : ");
       do
       {
-        // A new date is compared only with the row just before it, entry j - 1. The prompt repeats
-        // until the date passes this check, which keeps the file in the order that question 1's
-        // grouping depends on.
-        if (Primitive.op_Or(Primitive.op_And(b[j]["day"] < b[j - 1]["day"], b[j]["month"] <= b[j - 1]["month"]), b[j]["year"] < b[j - 1]["year"]))
-        {
-          TextWindow.WriteLine("");
-          TextWindow.WriteLine(" The date cannot be lower than previous data");
-          TextWindow.WriteLine("");
-        }
         TextWindow.Write(" Day : ");
         b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), b[j], "day"), b, j);
         TextWindow.Write(" Month : ");
         b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), b[j], "month"), b, j);
         TextWindow.Write(" Year : ");
         b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), b[j], "year"), b, j);
+        // A new date is compared only with the row just before it, entry j - 1, by year, then month,
+        // then day. The prompt repeats until the date passes this check, which keeps the file in the
+        // order that question 1's grouping depends on.
+        if (Primitive.op_Or(b[j]["year"] < b[j - 1]["year"], Primitive.op_And(b[j]["year"] == b[j - 1]["year"], Primitive.op_Or(b[j]["month"] < b[j - 1]["month"], Primitive.op_And(b[j]["month"] == b[j - 1]["month"], b[j]["day"] < b[j - 1]["day"])))))
+        {
+          TextWindow.WriteLine("");
+          TextWindow.WriteLine(" The date cannot be lower than previous data");
+          TextWindow.WriteLine("");
+        }
       }
-      while (Primitive.op_Or(Primitive.op_And(b[j]["day"] < b[j - 1]["day"], b[j]["month"] <= b[j - 1]["month"]), b[j]["year"] < b[j - 1]["year"]));
+      while (Primitive.op_Or(b[j]["year"] < b[j - 1]["year"], Primitive.op_And(b[j]["year"] == b[j - 1]["year"], Primitive.op_Or(b[j]["month"] < b[j - 1]["month"], Primitive.op_And(b[j]["month"] == b[j - 1]["month"], b[j]["day"] < b[j - 1]["day"])))));
       // The stored salesDate is built as day/month/year from the numbers entered, for example
       // 5/3/24.
       b = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["day"] + "/" + b[j]["month"] + "/" + b[j]["year"], b[j], "salesDate"), b, j);
@@ -495,10 +496,10 @@ internal sealed class _SmallBasicProgram
     j = 1;
     while (j <= line2)
     {
-      // A new daily group starts only when the day differs from the previous group's day.
-      // Consecutive rows with the same day are merged, so the grouping depends on the rows being
+      // A new daily group starts only when the date differs from the previous row's date.
+      // Consecutive rows with the same date are merged, so the grouping depends on the rows being
       // in date order.
-      if (day[q] != b[j]["day"])
+      if (b[j]["salesDate"] != b[j - 1]["salesDate"])
       {
         q = q + 1;
       }
@@ -831,6 +832,8 @@ internal sealed class _SmallBasicProgram
   {
     TextWindow.WriteLine("");
     TextWindow.WriteLine(" QUESTION 7");
+    prediction = 0;
+    lowitems = 0;
     x = 1;
     while (x <= f)
     {
@@ -846,6 +849,7 @@ internal sealed class _SmallBasicProgram
           else
           {
             prediction = Primitive.SetArrayValue(Primitive.SetArrayValue("True", prediction[i], "Low"), prediction, i);
+            lowitems = lowitems + 1;
           }
         }
         i = i + 1;
@@ -855,7 +859,8 @@ internal sealed class _SmallBasicProgram
     i = 1;
     while (i <= line1)
     {
-      if (prediction[i]["High"] == "True")
+      // A pairing is offered only while some item is flagged Low, as the search below needs one.
+      if (Primitive.op_And(prediction[i]["High"] == "True", lowitems > 0))
       {
         TextWindow.Write(" " + a[i]["itemName"] + "(" + a[i]["itemCode"] + ") is a very high product. I think thats in the future, the product should be paired along with ");
         error = "false";

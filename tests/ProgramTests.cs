@@ -120,7 +120,9 @@ public class ProgramTests : IDisposable
   [Fact]
   public void Question7PairsEachHighDemandItemOnce()
   {
-    string output = Report("7");
+    Run(Items, Sales);
+    // These sales leave every item high demand, so the second question 7 has no Low item to offer.
+    string output = Run(new[] { "7", "", "C", "26", "4", "24", "G1", "26", "1", "26", "4", "24", "P1", "11", "0", "", "7", "" });
     Assert.Contains(" Book(B1) is a very high product. I think thats in the future, the product should be paired along with Pen(P1) because", output);
     Assert.Single(output.Split("because that item is a low sales product.").Skip(1));
   }
@@ -157,9 +159,9 @@ public class ProgramTests : IDisposable
   public void WrongRepliesAskAgainOrKeepTheData()
   {
     Run(Items, Sales);
-    string output = Run(new[] { "C", "1", "4", "24", "26", "4", "24", "G1", "1", "0", "", "Z", "n", "", "x", "0", "" });
-    Assert.Equal(2, output.Split(" Day : ").Length - 1);
-    Assert.StartsWith("day=26;month=4;year=24;", File.ReadAllLines(Path.Combine(folder, "salesData.txt"))[6]);
+    string output = Run(new[] { "C", "1", "4", "24", "26", "3", "24", "5", "1", "25", "G1", "1", "0", "", "Z", "n", "", "x", "0", "" });
+    Assert.Equal(3, output.Split(" Day : ").Length - 1);
+    Assert.StartsWith("day=5;month=1;year=25;", File.ReadAllLines(Path.Combine(folder, "salesData.txt"))[6]);
     Assert.Contains(" Deleting data FAILED", output);
     Assert.True(File.Exists(Path.Combine(folder, "itemData.txt")));
     Assert.Equal(4, output.Split("Welcome to Main Menu").Length - 1);
