@@ -2,11 +2,10 @@ using Microsoft.SmallBasic.Library;
 using Microsoft.SmallBasic.Library.Internal;
 
 /// <summary>
-/// Represents the _SmallBasicProgram class.
+/// The shop's stock and sales program: the main menu, the item and sales data files and the reports.
 /// </summary>
 internal sealed class _SmallBasicProgram
 {
-  // Fields
   private static Primitive endtheprogram;
   private static Primitive choose;
   private static Primitive uselessbutton;
@@ -36,7 +35,6 @@ internal sealed class _SmallBasicProgram
   private static Primitive average;
   private static Primitive delete;
 
-  // Methods
   internal static void _Main()
   {
     SmallBasicApplication.BeginProgram();
