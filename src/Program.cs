@@ -10,11 +10,9 @@ internal sealed class _SmallBasicProgram
   private static Primitive choose;
   private static Primitive uselessbutton;
   private static Primitive path;
-  private static Primitive readfile_itemdata;
   private static Primitive i;
   private static Primitive line1;
   private static Primitive a;
-  private static Primitive readfile_salesdata;
   private static Primitive line2;
   private static Primitive b;
   private static Primitive convert;
@@ -145,7 +143,6 @@ internal sealed class _SmallBasicProgram
   internal static void loaditemdata()
   {
     path = Program.Directory;
-    readfile_itemdata = File.ReadContents(path + @"\ itemdata.txt");
     i = 1;
     line1 = 0;
     // Line 1 of each data file holds the record count, and record i is on line i + 1. saveitemdata
@@ -163,7 +160,6 @@ internal sealed class _SmallBasicProgram
   internal static void loadsalesdata()
   {
     path = Program.Directory;
-    readfile_salesdata = File.ReadContents(path + @"\salesdata.txt");
     i = 1;
     line2 = 0;
     while (i <= File.ReadLine(path + @"\salesData.txt", 1))
