@@ -2,7 +2,7 @@ using Microsoft.SmallBasic.Library;
 using Microsoft.SmallBasic.Library.Internal;
 
 /// <summary>
-/// The shop's stock and sales program: the main menu, the item and sales data files and the reports.
+/// The shop's stock and sales program: the main menu, the item and sales files and the reports.
 /// </summary>
 internal sealed class _SmallBasicProgram
 {
@@ -12,10 +12,10 @@ internal sealed class _SmallBasicProgram
   private static Primitive path;
   private static Primitive i;
   private static Primitive line1;
-  private static Primitive a;
+  private static Primitive items;
   private static Primitive line2;
-  private static Primitive b;
-  private static Primitive convert;
+  private static Primitive sales;
+  private static Primitive lastsales;
   private static Primitive j;
   private static Primitive f;
   private static Primitive g;
@@ -28,7 +28,7 @@ internal sealed class _SmallBasicProgram
   private static Primitive prediction;
   private static Primitive convertmonth;
   private static Primitive convertday;
-  private static Primitive error;
+  private static Primitive paired;
   private static Primitive lowitems;
   private static Primitive average;
   private static Primitive delete;
@@ -152,7 +152,7 @@ internal sealed class _SmallBasicProgram
       line1 = i;
       // Each line is stored as a whole Small Basic array value, so the fields are read back by
       // key, such as itemCode or stockQty.
-      a = Primitive.SetArrayValue(File.ReadLine(path + @"\itemData.txt", i + 1), a, i);
+      items = Primitive.SetArrayValue(File.ReadLine(path + @"\itemData.txt", i + 1), items, i);
       i = i + 1;
     }
   }
@@ -165,7 +165,7 @@ internal sealed class _SmallBasicProgram
     while (i <= File.ReadLine(path + @"\salesData.txt", 1))
     {
       line2 = i;
-      b = Primitive.SetArrayValue(File.ReadLine(path + @"\salesData.txt", i + 1), b, i);
+      sales = Primitive.SetArrayValue(File.ReadLine(path + @"\salesData.txt", i + 1), sales, i);
       i = i + 1;
     }
   }
@@ -176,14 +176,14 @@ internal sealed class _SmallBasicProgram
   /// </summary>
   internal static void findbalance()
   {
-    convert = 0;
+    lastsales = 0;
     i = 1;
     while (i <= line1)
     {
       // Seeds a per-item "temp" counter with the opening stock. Later sales subtract from this
       // copy, so stockQty itself keeps the opening figure that questions 2, 5 and 8 compare
       // against.
-      a = Primitive.SetArrayValue(Primitive.SetArrayValue(a[i]["stockQty"], a[i], "temp"), a, i);
+      items = Primitive.SetArrayValue(Primitive.SetArrayValue(items[i]["stockQty"], items[i], "temp"), items, i);
       i = i + 1;
     }
     j = 1;
@@ -195,48 +195,48 @@ internal sealed class _SmallBasicProgram
       i = 1;
       while (i <= line1)
       {
-        if (b[j]["itemcode"] == a[i]["itemCode"])
+        if (sales[j]["itemcode"] == items[i]["itemCode"])
         {
           // The row's balance starts from the item's running total, the sale is subtracted, and
           // the result is written back to temp. The next sale of the same item then continues from
           // this value.
-          b = Primitive.SetArrayValue(Primitive.SetArrayValue(a[i]["temp"], b[j], "balance"), b, j);
-          b = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["balance"] - b[j]["salesQty"], b[j], "balance"), b, j);
-          a = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["balance"], a[i], "temp"), a, i);
+          sales = Primitive.SetArrayValue(Primitive.SetArrayValue(items[i]["temp"], sales[j], "balance"), sales, j);
+          sales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["balance"] - sales[j]["salesQty"], sales[j], "balance"), sales, j);
+          items = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["balance"], items[i], "temp"), items, i);
         }
         i = i + 1;
       }
       j = j + 1;
     }
-    // Index 0 is seeded with code 0 before the search below, which scans convert from index 1.
+    // Index 0 is seeded with code 0 before the search below, which scans lastsales from index 1.
     f = 0;
-    convert = Primitive.SetArrayValue(Primitive.SetArrayValue(0, convert[f], "itemCode"), convert, f);
+    lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(0, lastsales[f], "itemCode"), lastsales, f);
     // Walks the sales backwards, so the first row kept for each item code is its latest sale. In
-    // the 10/3/2 example, convert holds balance 5 for that item.
+    // the 10/3/2 example, lastsales holds balance 5 for that item.
     j = line2;
     while (j >= 1)
     {
       g = 1;
       while (g <= line2)
       {
-        if (convert[g]["itemCode"] == b[j]["itemCode"])
+        if (lastsales[g]["itemCode"] == sales[j]["itemCode"])
         {
           break;
         }
         g = g + 1;
       }
       // g passing line2 means no earlier entry has this code, so a new entry is appended. After
-      // this loop, f is the number of distinct items in convert, and questions 2, 4, 7 and 8 use f
+      // this loop, f is the number of distinct items in lastsales, and questions 2, 4, 7 and 8 use f
       // as that count.
       if (g > line2)
       {
         f = f + 1;
-        convert = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["itemCode"], convert[f], "itemCode"), convert, f);
-        convert = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["balance"], convert[f], "balance"), convert, f);
-        convert = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["SalesDate"], convert[f], "SalesDate"), convert, f);
-        convert = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["day"], convert[f], "day"), convert, f);
-        convert = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["month"], convert[f], "month"), convert, f);
-        convert = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["year"], convert[f], "year"), convert, f);
+        lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["itemCode"], lastsales[f], "itemCode"), lastsales, f);
+        lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["balance"], lastsales[f], "balance"), lastsales, f);
+        lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["SalesDate"], lastsales[f], "SalesDate"), lastsales, f);
+        lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["day"], lastsales[f], "day"), lastsales, f);
+        lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["month"], lastsales[f], "month"), lastsales, f);
+        lastsales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["year"], lastsales[f], "year"), lastsales, f);
       }
       j = j - 1;
     }
@@ -252,7 +252,7 @@ internal sealed class _SmallBasicProgram
     i = 1;
     while (i <= line1)
     {
-      TextWindow.WriteLine(" | " + i + "     | " + a[i]["itemName"] + "     | " + a[i]["itemCode"] + "     | " + a[i]["stockQty"] + "      | " + a[i]["priceUnit"] + "      | ");
+      TextWindow.WriteLine(" | " + i + "     | " + items[i]["itemName"] + "     | " + items[i]["itemCode"] + "     | " + items[i]["stockQty"] + "      | " + items[i]["priceUnit"] + "      | ");
       i = i + 1;
     }
     TextWindow.WriteLine(" |_______|__________|__________|__________|___________|");
@@ -264,7 +264,7 @@ internal sealed class _SmallBasicProgram
     x = 1;
     while (x <= line2)
     {
-      TextWindow.WriteLine(" | " + x + "     | " + b[x]["salesDate"] + "  | " + b[x]["itemCode"] + "       | " + b[x]["salesQty"] + "          | ");
+      TextWindow.WriteLine(" | " + x + "     | " + sales[x]["salesDate"] + "  | " + sales[x]["itemCode"] + "       | " + sales[x]["salesQty"] + "          | ");
       x = x + 1;
     }
     TextWindow.WriteLine(" |_______|___________|____________|____________|");
@@ -302,24 +302,24 @@ internal sealed class _SmallBasicProgram
       table1();
       TextWindow.WriteLine("");
       TextWindow.Write(" Please enter ItemName : ");
-      a = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), a[f], "itemName"), a, f);
+      items = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), items[f], "itemName"), items, f);
       table1();
-      TextWindow.WriteLine(" | " + f + "     | " + a[f]["itemName"] + "     |");
+      TextWindow.WriteLine(" | " + f + "     | " + items[f]["itemName"] + "     |");
       TextWindow.WriteLine("");
       TextWindow.Write(" Please enter ItemCode : ");
-      a = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), a[f], "itemCode"), a, f);
+      items = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), items[f], "itemCode"), items, f);
       table1();
-      TextWindow.WriteLine(" | " + f + "     | " + a[f]["itemName"] + "     | " + a[f]["itemCode"] + "     | ");
+      TextWindow.WriteLine(" | " + f + "     | " + items[f]["itemName"] + "     | " + items[f]["itemCode"] + "     | ");
       TextWindow.WriteLine("");
       TextWindow.Write(" Please enter StockQty : ");
-      a = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), a[f], "stockQty"), a, f);
+      items = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), items[f], "stockQty"), items, f);
       table1();
-      TextWindow.WriteLine(" | " + f + "     | " + a[f]["itemName"] + "     | " + a[f]["itemCode"] + "     | " + a[f]["stockQty"] + "      | ");
+      TextWindow.WriteLine(" | " + f + "     | " + items[f]["itemName"] + "     | " + items[f]["itemCode"] + "     | " + items[f]["stockQty"] + "      | ");
       TextWindow.WriteLine("");
       TextWindow.Write(" Please enter PriceUnit : ");
-      a = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), a[f], "priceUnit"), a, f);
+      items = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), items[f], "priceUnit"), items, f);
       table1();
-      TextWindow.WriteLine(" | " + f + "     | " + a[f]["itemName"] + "     | " + a[f]["itemCode"] + "     | " + a[f]["stockQty"] + "      | " + a[f]["priceUnit"] + "      | ");
+      TextWindow.WriteLine(" | " + f + "     | " + items[f]["itemName"] + "     | " + items[f]["itemCode"] + "     | " + items[f]["stockQty"] + "      | " + items[f]["priceUnit"] + "      | ");
       TextWindow.WriteLine("");
       TextWindow.Write(" You want to input another unit?(1 for yes and 0 for no) : ");
       repeat = TextWindow.ReadNumber();
@@ -352,7 +352,7 @@ internal sealed class _SmallBasicProgram
       i = 1;
       while (i <= f - 1)
       {
-        TextWindow.WriteLine(" | " + i + "     | " + a[i]["itemName"] + "     | " + a[i]["itemCode"] + "     | " + a[i]["stockQty"] + "      | " + a[i]["priceUnit"] + "      | ");
+        TextWindow.WriteLine(" | " + i + "     | " + items[i]["itemName"] + "     | " + items[i]["itemCode"] + "     | " + items[i]["stockQty"] + "      | " + items[i]["priceUnit"] + "      | ");
         i = i + 1;
       }
     }
@@ -367,8 +367,8 @@ internal sealed class _SmallBasicProgram
     i = 1;
     while (i <= f)
     {
-      File.AppendContents(Program.Directory + @"\itemData.txt", a[i]);
-      File.AppendContents(Program.Directory + @"\itemData(backup).txt", a[i]);
+      File.AppendContents(Program.Directory + @"\itemData.txt", items[i]);
+      File.AppendContents(Program.Directory + @"\itemData(backup).txt", items[i]);
       i = i + 1;
     }
   }
@@ -398,37 +398,37 @@ internal sealed class _SmallBasicProgram
       do
       {
         TextWindow.Write(" Day : ");
-        b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), b[j], "day"), b, j);
+        sales = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), sales[j], "day"), sales, j);
         TextWindow.Write(" Month : ");
-        b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), b[j], "month"), b, j);
+        sales = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), sales[j], "month"), sales, j);
         TextWindow.Write(" Year : ");
-        b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), b[j], "year"), b, j);
+        sales = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.ReadNumber(), sales[j], "year"), sales, j);
         // A new date is compared only with the row just before it, entry j - 1, by year, then month,
         // then day. The prompt repeats until the date passes this check, which keeps the file in the
         // order that question 1's grouping depends on.
-        if (Primitive.op_Or(b[j]["year"] < b[j - 1]["year"], Primitive.op_And(b[j]["year"] == b[j - 1]["year"], Primitive.op_Or(b[j]["month"] < b[j - 1]["month"], Primitive.op_And(b[j]["month"] == b[j - 1]["month"], b[j]["day"] < b[j - 1]["day"])))))
+        if (Primitive.op_Or(sales[j]["year"] < sales[j - 1]["year"], Primitive.op_And(sales[j]["year"] == sales[j - 1]["year"], Primitive.op_Or(sales[j]["month"] < sales[j - 1]["month"], Primitive.op_And(sales[j]["month"] == sales[j - 1]["month"], sales[j]["day"] < sales[j - 1]["day"])))))
         {
           TextWindow.WriteLine("");
           TextWindow.WriteLine(" The date cannot be lower than previous data");
           TextWindow.WriteLine("");
         }
       }
-      while (Primitive.op_Or(b[j]["year"] < b[j - 1]["year"], Primitive.op_And(b[j]["year"] == b[j - 1]["year"], Primitive.op_Or(b[j]["month"] < b[j - 1]["month"], Primitive.op_And(b[j]["month"] == b[j - 1]["month"], b[j]["day"] < b[j - 1]["day"])))));
+      while (Primitive.op_Or(sales[j]["year"] < sales[j - 1]["year"], Primitive.op_And(sales[j]["year"] == sales[j - 1]["year"], Primitive.op_Or(sales[j]["month"] < sales[j - 1]["month"], Primitive.op_And(sales[j]["month"] == sales[j - 1]["month"], sales[j]["day"] < sales[j - 1]["day"])))));
       // The stored salesDate is built as day/month/year from the numbers entered, for example
       // 5/3/24.
-      b = Primitive.SetArrayValue(Primitive.SetArrayValue(b[j]["day"] + "/" + b[j]["month"] + "/" + b[j]["year"], b[j], "salesDate"), b, j);
+      sales = Primitive.SetArrayValue(Primitive.SetArrayValue(sales[j]["day"] + "/" + sales[j]["month"] + "/" + sales[j]["year"], sales[j], "salesDate"), sales, j);
       table2();
-      TextWindow.WriteLine(" | " + j + "     | " + b[j]["salesDate"] + "  | ");
+      TextWindow.WriteLine(" | " + j + "     | " + sales[j]["salesDate"] + "  | ");
       TextWindow.WriteLine("");
       TextWindow.Write(" Please enter ItemCode : ");
-      b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), b[j], "itemCode"), b, j);
+      sales = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), sales[j], "itemCode"), sales, j);
       table2();
-      TextWindow.WriteLine(" | " + j + "     | " + b[j]["salesDate"] + "  | " + b[j]["itemCode"] + "       | ");
+      TextWindow.WriteLine(" | " + j + "     | " + sales[j]["salesDate"] + "  | " + sales[j]["itemCode"] + "       | ");
       TextWindow.WriteLine("");
       TextWindow.Write(" Please enter Sales Quantity : ");
-      b = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), b[j], "salesQty"), b, j);
+      sales = Primitive.SetArrayValue(Primitive.SetArrayValue(TextWindow.Read(), sales[j], "salesQty"), sales, j);
       table2();
-      TextWindow.WriteLine(" | " + j + "     | " + b[j]["salesDate"] + "  | " + b[j]["itemCode"] + "       | " + b[j]["salesQty"] + "          | ");
+      TextWindow.WriteLine(" | " + j + "     | " + sales[j]["salesDate"] + "  | " + sales[j]["itemCode"] + "       | " + sales[j]["salesQty"] + "          | ");
       TextWindow.WriteLine("");
       TextWindow.Write(" You want to input another unit?(1 for yes and 0 for no) : ");
       repeat = TextWindow.ReadNumber();
@@ -459,7 +459,7 @@ internal sealed class _SmallBasicProgram
       x = 1;
       while (x <= j - 1)
       {
-        TextWindow.WriteLine(" | " + x + "     | " + b[x]["salesDate"] + "  | " + b[x]["itemCode"] + "       | " + b[x]["salesQty"] + "          | ");
+        TextWindow.WriteLine(" | " + x + "     | " + sales[x]["salesDate"] + "  | " + sales[x]["itemCode"] + "       | " + sales[x]["salesQty"] + "          | ");
         x = x + 1;
       }
     }
@@ -473,8 +473,8 @@ internal sealed class _SmallBasicProgram
     // j is the last sales index at this point, so rows 1 to j are written after the count line2.
     while (x <= j)
     {
-      File.AppendContents(Program.Directory + @"\salesData.txt", b[x]);
-      File.AppendContents(Program.Directory + @"\salesData(backup).txt", b[x]);
+      File.AppendContents(Program.Directory + @"\salesData.txt", sales[x]);
+      File.AppendContents(Program.Directory + @"\salesData(backup).txt", sales[x]);
       x = x + 1;
     }
   }
@@ -493,22 +493,22 @@ internal sealed class _SmallBasicProgram
       // A new daily group starts only when the date differs from the previous row's date.
       // Consecutive rows with the same date are merged, so the grouping depends on the rows being
       // in date order.
-      if (b[j]["salesDate"] != b[j - 1]["salesDate"])
+      if (sales[j]["salesDate"] != sales[j - 1]["salesDate"])
       {
         q = q + 1;
       }
-      day = Primitive.SetArrayValue(b[j]["day"], day, q);
+      day = Primitive.SetArrayValue(sales[j]["day"], day, q);
       // total[q] is keyed by group. The daily, weekly and monthly sums share the same total array
       // under different field names.
-      total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["daily"] + b[j]["salesQty"], total[q], "daily"), total, q);
+      total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["daily"] + sales[j]["salesQty"], total[q], "daily"), total, q);
       i = 1;
       while (i <= line1)
       {
-        if (b[j]["itemcode"] == a[i]["itemCode"])
+        if (sales[j]["itemcode"] == items[i]["itemCode"])
         {
           // Revenue is the quantity sold times the item's price. For example, 3 units at 2.50 adds
           // 7.50.
-          total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["priceDaily"] + b[j]["salesQty"] * a[i]["priceUnit"], total[q], "priceDaily"), total, q);
+          total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["priceDaily"] + sales[j]["salesQty"] * items[i]["priceUnit"], total[q], "priceDaily"), total, q);
         }
         i = i + 1;
       }
@@ -525,57 +525,57 @@ internal sealed class _SmallBasicProgram
     j = 1;
     while (j <= line2)
     {
-      day = Primitive.SetArrayValue(b[j]["day"], day, j);
+      day = Primitive.SetArrayValue(sales[j]["day"], day, j);
       // Weeks are fixed day ranges: days 1–7, 8–14, 15–21, and 22 onward. Day 22 up to the end of
       // the month all counts as week 4.
       if (day[j] <= 7)
       {
-        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[1]["weekly"] + b[j]["salesQty"], total[1], "weekly"), total, 1);
+        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[1]["weekly"] + sales[j]["salesQty"], total[1], "weekly"), total, 1);
         i = 1;
         while (i <= line1)
         {
-          if (b[j]["itemcode"] == a[i]["itemCode"])
+          if (sales[j]["itemcode"] == items[i]["itemCode"])
           {
-            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[1]["priceWeekly"] + b[j]["salesQty"] * a[i]["priceUnit"], total[1], "priceWeekly"), total, 1);
+            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[1]["priceWeekly"] + sales[j]["salesQty"] * items[i]["priceUnit"], total[1], "priceWeekly"), total, 1);
           }
           i = i + 1;
         }
       }
       else if (Primitive.op_And(day[j] > 7, day[j] <= 14))
       {
-        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[2]["weekly"] + b[j]["salesQty"], total[2], "weekly"), total, 2);
+        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[2]["weekly"] + sales[j]["salesQty"], total[2], "weekly"), total, 2);
         i = 1;
         while (i <= line1)
         {
-          if (b[j]["itemcode"] == a[i]["itemCode"])
+          if (sales[j]["itemcode"] == items[i]["itemCode"])
           {
-            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[2]["priceWeekly"] + b[j]["salesQty"] * a[i]["priceUnit"], total[2], "priceWeekly"), total, 2);
+            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[2]["priceWeekly"] + sales[j]["salesQty"] * items[i]["priceUnit"], total[2], "priceWeekly"), total, 2);
           }
           i = i + 1;
         }
       }
       else if (Primitive.op_And(day[j] > 14, day[j] <= 21))
       {
-        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[3]["weekly"] + b[j]["salesQty"], total[3], "weekly"), total, 3);
+        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[3]["weekly"] + sales[j]["salesQty"], total[3], "weekly"), total, 3);
         i = 1;
         while (i <= line1)
         {
-          if (b[j]["itemcode"] == a[i]["itemCode"])
+          if (sales[j]["itemcode"] == items[i]["itemCode"])
           {
-            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[3]["priceWeekly"] + b[j]["salesQty"] * a[i]["priceUnit"], total[3], "priceWeekly"), total, 3);
+            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[3]["priceWeekly"] + sales[j]["salesQty"] * items[i]["priceUnit"], total[3], "priceWeekly"), total, 3);
           }
           i = i + 1;
         }
       }
       else if (day[j] > 21)
       {
-        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[4]["weekly"] + b[j]["salesQty"], total[4], "weekly"), total, 4);
+        total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[4]["weekly"] + sales[j]["salesQty"], total[4], "weekly"), total, 4);
         i = 1;
         while (i <= line1)
         {
-          if (b[j]["itemcode"] == a[i]["itemCode"])
+          if (sales[j]["itemcode"] == items[i]["itemCode"])
           {
-            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[4]["priceWeekly"] + b[j]["salesQty"] * a[i]["priceUnit"], total[4], "priceWeekly"), total, 4);
+            total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[4]["priceWeekly"] + sales[j]["salesQty"] * items[i]["priceUnit"], total[4], "priceWeekly"), total, 4);
           }
           i = i + 1;
         }
@@ -597,18 +597,18 @@ internal sealed class _SmallBasicProgram
     {
       // Months are grouped the same way as days, with a new group only when the month changes from
       // the previous row.
-      if (month[q] != b[j]["month"])
+      if (month[q] != sales[j]["month"])
       {
         q = q + 1;
       }
-      month = Primitive.SetArrayValue(b[j]["month"], month, q);
-      total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["monthly"] + b[j]["salesQty"], total[q], "monthly"), total, q);
+      month = Primitive.SetArrayValue(sales[j]["month"], month, q);
+      total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["monthly"] + sales[j]["salesQty"], total[q], "monthly"), total, q);
       i = 1;
       while (i <= line1)
       {
-        if (b[j]["itemcode"] == a[i]["itemCode"])
+        if (sales[j]["itemcode"] == items[i]["itemCode"])
         {
-          total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["priceMonthly"] + b[j]["salesQty"] * a[i]["priceUnit"], total[q], "priceMonthly"), total, q);
+          total = Primitive.SetArrayValue(Primitive.SetArrayValue(total[q]["priceMonthly"] + sales[j]["salesQty"] * items[i]["priceUnit"], total[q], "priceMonthly"), total, q);
         }
         i = i + 1;
       }
@@ -637,22 +637,22 @@ internal sealed class _SmallBasicProgram
       i = 1;
       while (i <= line1)
       {
-        if (convert[x]["itemCode"] == a[i]["itemCode"])
+        if (lastsales[x]["itemCode"] == items[i]["itemCode"])
         {
           // An item is high demand when its latest balance is below a quarter of its opening
           // stock. For example, with stock 20 the threshold is 5, so a balance of 4 counts as
           // high.
-          if (convert[x]["balance"] < a[i]["stockQty"] / 4)
+          if (lastsales[x]["balance"] < items[i]["stockQty"] / 4)
           {
             // The flag is stored per item index under High or Low, and question 7 uses the same
             // rule to set these flags.
             prediction = Primitive.SetArrayValue(Primitive.SetArrayValue("True", prediction[i], "High"), prediction, i);
-            TextWindow.WriteLine(" " + a[i]["itemName"] + "(" + convert[x]["itemCode"] + ") is a high demand item");
+            TextWindow.WriteLine(" " + items[i]["itemName"] + "(" + lastsales[x]["itemCode"] + ") is a high demand item");
           }
           else
           {
             prediction = Primitive.SetArrayValue(Primitive.SetArrayValue("True", prediction[i], "Low"), prediction, i);
-            TextWindow.WriteLine(" " + a[i]["itemName"] + "(" + convert[x]["itemCode"] + ") is a low demand item");
+            TextWindow.WriteLine(" " + items[i]["itemName"] + "(" + lastsales[x]["itemCode"] + ") is a low demand item");
           }
         }
         i = i + 1;
@@ -675,10 +675,10 @@ internal sealed class _SmallBasicProgram
       i = 1;
       while (i <= line1)
       {
-        if (b[j]["itemcode"] == a[i]["itemCode"])
+        if (sales[j]["itemcode"] == items[i]["itemCode"])
         {
           // One line is printed for each sale row, showing the balance right after that sale.
-          TextWindow.WriteLine(" In " + b[j]["salesDate"] + ", the item " + a[i]["itemName"] + "(" + b[j]["itemCode"] + ") has a balance of " + b[j]["balance"]);
+          TextWindow.WriteLine(" In " + sales[j]["salesDate"] + ", the item " + items[i]["itemName"] + "(" + sales[j]["itemCode"] + ") has a balance of " + sales[j]["balance"]);
         }
         i = i + 1;
       }
@@ -700,9 +700,9 @@ internal sealed class _SmallBasicProgram
       i = 1;
       while (i <= line1)
       {
-        if (convert[x]["itemCode"] == a[i]["itemCode"])
+        if (lastsales[x]["itemCode"] == items[i]["itemCode"])
         {
-          TextWindow.WriteLine(" " + a[i]["itemName"] + "(" + convert[x]["itemCode"] + ") has balance of " + convert[x]["balance"]);
+          TextWindow.WriteLine(" " + items[i]["itemName"] + "(" + lastsales[x]["itemCode"] + ") has balance of " + lastsales[x]["balance"]);
         }
         i = i + 1;
       }
@@ -727,9 +727,9 @@ internal sealed class _SmallBasicProgram
         // Stock is critical below 10 percent of opening stock. For example, with stock 50 the
         // threshold is 5. The check runs on every sale row, so an item can be reported more than
         // once.
-        if (Primitive.op_And(b[j]["itemcode"] == a[i]["itemCode"], b[j]["balance"] < a[i]["stockQty"] * 0.1))
+        if (Primitive.op_And(sales[j]["itemcode"] == items[i]["itemCode"], sales[j]["balance"] < items[i]["stockQty"] * 0.1))
         {
-          TextWindow.WriteLine(" The item " + a[i]["itemName"] + "(" + b[j]["itemcode"] + ") has critical stock left");
+          TextWindow.WriteLine(" The item " + items[i]["itemName"] + "(" + sales[j]["itemcode"] + ") has critical stock left");
         }
         i = i + 1;
       }
@@ -748,7 +748,7 @@ internal sealed class _SmallBasicProgram
     j = 1;
     while (j <= line2)
     {
-      convertmonth = b[j]["month"];
+      convertmonth = sales[j]["month"];
       q = 1;
       // The month loop matches values 1 to 12 only. A row whose month falls outside that range
       // prints nothing.
@@ -756,18 +756,18 @@ internal sealed class _SmallBasicProgram
       {
         if (convertmonth == q)
         {
-          convertday = b[j]["day"];
+          convertday = sales[j]["day"];
           if (convertday <= 7)
           {
             i = 1;
             while (i <= line1)
             {
-              if (b[j]["itemcode"] == a[i]["itemCode"])
+              if (sales[j]["itemcode"] == items[i]["itemCode"])
               {
                 // This is the revenue of a single sale row, not a weekly sum, so each row produces
                 // its own line.
-                total = b[j]["salesQty"] * a[i]["priceUnit"];
-                TextWindow.WriteLine(" In month " + convertmonth + ", week 1, total sales for " + b[j]["itemCode"] + " is RM" + total);
+                total = sales[j]["salesQty"] * items[i]["priceUnit"];
+                TextWindow.WriteLine(" In month " + convertmonth + ", week 1, total sales for " + sales[j]["itemCode"] + " is RM" + total);
               }
               i = i + 1;
             }
@@ -777,10 +777,10 @@ internal sealed class _SmallBasicProgram
             i = 1;
             while (i <= line1)
             {
-              if (b[j]["itemcode"] == a[i]["itemCode"])
+              if (sales[j]["itemcode"] == items[i]["itemCode"])
               {
-                total = b[j]["salesQty"] * a[i]["priceUnit"];
-                TextWindow.WriteLine(" In month " + convertmonth + ", week 2, total sales for " + b[j]["itemCode"] + " is RM" + total);
+                total = sales[j]["salesQty"] * items[i]["priceUnit"];
+                TextWindow.WriteLine(" In month " + convertmonth + ", week 2, total sales for " + sales[j]["itemCode"] + " is RM" + total);
               }
               i = i + 1;
             }
@@ -790,10 +790,10 @@ internal sealed class _SmallBasicProgram
             i = 1;
             while (i <= line1)
             {
-              if (b[j]["itemcode"] == a[i]["itemCode"])
+              if (sales[j]["itemcode"] == items[i]["itemCode"])
               {
-                total = b[j]["salesQty"] * a[i]["priceUnit"];
-                TextWindow.WriteLine(" In month " + convertmonth + ", week 3 , total sales for " + b[j]["itemCode"] + " is RM" + total);
+                total = sales[j]["salesQty"] * items[i]["priceUnit"];
+                TextWindow.WriteLine(" In month " + convertmonth + ", week 3 , total sales for " + sales[j]["itemCode"] + " is RM" + total);
               }
               i = i + 1;
             }
@@ -803,10 +803,10 @@ internal sealed class _SmallBasicProgram
             i = 1;
             while (i <= line1)
             {
-              if (b[j]["itemcode"] == a[i]["itemCode"])
+              if (sales[j]["itemcode"] == items[i]["itemCode"])
               {
-                total = b[j]["salesQty"] * a[i]["priceUnit"];
-                TextWindow.WriteLine(" In month " + convertmonth + ", week 4, total sales for " + b[j]["itemCode"] + " is RM" + total);
+                total = sales[j]["salesQty"] * items[i]["priceUnit"];
+                TextWindow.WriteLine(" In month " + convertmonth + ", week 4, total sales for " + sales[j]["itemCode"] + " is RM" + total);
               }
               i = i + 1;
             }
@@ -834,9 +834,9 @@ internal sealed class _SmallBasicProgram
       i = 1;
       while (i <= line1)
       {
-        if (convert[x]["itemCode"] == a[i]["itemCode"])
+        if (lastsales[x]["itemCode"] == items[i]["itemCode"])
         {
-          if (convert[x]["balance"] < a[i]["stockQty"] / 4)
+          if (lastsales[x]["balance"] < items[i]["stockQty"] / 4)
           {
             prediction = Primitive.SetArrayValue(Primitive.SetArrayValue("True", prediction[i], "High"), prediction, i);
           }
@@ -856,12 +856,12 @@ internal sealed class _SmallBasicProgram
       // A pairing is offered only while some item is flagged Low, as the search below needs one.
       if (Primitive.op_And(prediction[i]["High"] == "True", lowitems > 0))
       {
-        TextWindow.Write(" " + a[i]["itemName"] + "(" + a[i]["itemCode"] + ") is a very high product. I think thats in the future, the product should be paired along with ");
-        error = "false";
+        TextWindow.Write(" " + items[i]["itemName"] + "(" + items[i]["itemCode"] + ") is a very high product. I think thats in the future, the product should be paired along with ");
+        paired = "false";
         x = 1;
         while (x <= line1)
         {
-          if (error != "True")
+          if (paired != "True")
           {
             // Random indexes from 1 to line1 are drawn until one lands on an item flagged Low. The
             // pairing partner can differ from run to run.
@@ -869,10 +869,10 @@ internal sealed class _SmallBasicProgram
             {
               x = Math.GetRandomNumber(line1);
             }
-            TextWindow.WriteLine(a[x]["itemName"] + "(" + a[x]["itemCode"] + ") because that item is a low sales product.");
-            // error is set after the first pairing is printed, so each high-demand item gets one
+            TextWindow.WriteLine(items[x]["itemName"] + "(" + items[x]["itemCode"] + ") because that item is a low sales product.");
+            // paired is set after the first pairing is printed, so each high-demand item gets one
             // pairing.
-            error = "True";
+            paired = "True";
           }
           x = x + 1;
         }
@@ -896,20 +896,20 @@ internal sealed class _SmallBasicProgram
       x = 1;
       while (x <= f)
       {
-        // Each item is listed only under the month of its latest sale, because convert keeps just
+        // Each item is listed only under the month of its latest sale, because lastsales keeps just
         // the most recent row per item.
-        if (month == convert[x]["month"])
+        if (month == lastsales[x]["month"])
         {
           i = 1;
           while (i <= line1)
           {
-            if (convert[x]["itemCode"] == a[i]["itemCode"])
+            if (lastsales[x]["itemCode"] == items[i]["itemCode"])
             {
               // Units sold are the opening stock minus the latest balance. Dividing by a fixed 30
               // days gives the daily figure, so 60 sold gives 2 a day.
-              average = Primitive.SetArrayValue(Primitive.SetArrayValue(a[i]["stockQty"] - convert[x]["balance"], average[x], "totalSales"), average, x);
+              average = Primitive.SetArrayValue(Primitive.SetArrayValue(items[i]["stockQty"] - lastsales[x]["balance"], average[x], "totalSales"), average, x);
               average = Primitive.SetArrayValue(Primitive.SetArrayValue(average[x]["totalSales"] / 30, average[x], "averageSales"), average, x);
-              TextWindow.WriteLine(" In month " + month + ", " + a[i]["itemName"] + "(" + convert[x]["itemCode"] + ") average sales a day is " + average[x]["averageSales"] + " per month");
+              TextWindow.WriteLine(" In month " + month + ", " + items[i]["itemName"] + "(" + lastsales[x]["itemCode"] + ") average sales a day is " + average[x]["averageSales"] + " per month");
             }
             i = i + 1;
           }
